@@ -105,6 +105,7 @@ public class GameControler : MonoBehaviour {
 		cambiar_cabecera = false;
 		// A saved language takes precedence; otherwise the system language picks CA, ES or EN, and
 		// any other language falls back to EN.
+		Lenguaje_sistema = Application.systemLanguage;
 		current_language = PlayerPrefs.GetString ("Language", GetDefaultIdiom(Lenguaje_sistema.ToString()));
 		TextManager.LoadLanguage ("Rhetoric_" + current_language);
 		languages = new List<string>{ "CA", "DE", "EN", "ES", "FR", "RU" };
