@@ -63,6 +63,11 @@ public class Juego : IDisposable {
 		Run ("wait " + (casillas * 0.3f + 4));
 	}
 
+	/// <summary>Frames until the condition holds, at most a minute of them.</summary>
+	public void Hasta (Func<bool> condicion) {
+		for (int i = 0; i < 1800 && !condicion (); i++) Host.Frame ();
+	}
+
 	public void Dispose () {
 		Console.SetOut (consola);
 		Assert.DoesNotContain ("Exception", Salida);
