@@ -121,7 +121,6 @@ namespace UnityEngine {
 		readonly Dictionary<string, bool> bools = new Dictionary<string, bool> ();
 
 		public void SetBool (string name, bool value) => bools [name] = value;
-		public bool GetBool (string name) => bools.TryGetValue (name, out bool value) && value;
 	}
 
 	public struct Keyframe {

@@ -44,7 +44,6 @@ namespace UnityEngine {
 		public T AddComponent<T> () where T : Component, new() {
 			T component = new T { gameObject = this };
 			components.Add (component);
-			if (!Host.loading && component is MonoBehaviour behaviour && activeInHierarchy) Host.Wake (behaviour);
 			return component;
 		}
 
@@ -102,17 +101,13 @@ namespace UnityEngine {
 
 		public int childCount => children.Count;
 
-		public Transform GetChild (int index) {
-			return children [index];
-		}
-
 		/// <summary>Keeps the world position, as Unity does by default.</summary>
-		public void SetParent (Transform new_parent) {
+		public void SetParent (Transform new_parent, bool worldPositionStays = true) {
 			Vector3 world = position;
 			parent?.children.Remove (this);
 			parent = new_parent;
 			parent?.children.Add (this);
-			position = world;
+			if (worldPositionStays) position = world;
 		}
 
 		public void SetAsFirstSibling () {

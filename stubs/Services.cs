@@ -20,7 +20,8 @@ namespace UnityEngine {
 
 	public static class Input {
 		static readonly HashSet<KeyCode> down = new HashSet<KeyCode> ();
-		public static Vector3 mousePosition { get; internal set; }
+		/// <summary>The pointer does not move: clicks come from the player's commands.</summary>
+		public static Vector3 mousePosition { get; }
 
 		public static bool GetKeyDown (KeyCode key) => down.Contains (key);
 

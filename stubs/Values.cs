@@ -167,8 +167,6 @@ namespace UnityEngine {
 		public static implicit operator Color (Color32 c) => new Color (c.r / 255f, c.g / 255f, c.b / 255f, c.a / 255f);
 
 		static byte Byte (float value) => (byte)Math.Round (Mathf.Clamp01 (value) * 255);
-
-		public override string ToString () => string.Format (CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
 	}
 
 	public struct Color32 {
