@@ -384,7 +384,7 @@ public static class Escena {
 			int barra = path.LastIndexOf ('/');
 			objeto = new GameObject (path.Substring (barra + 1));
 			if (barra > 0) {
-				objeto.transform.SetParent (Obj (path.Substring (0, barra)).transform);
+				objeto.transform.SetParent (Obj (path.Substring (0, barra)).transform, false);
 			}
 			objetos [path] = objeto;
 		}

@@ -15,7 +15,7 @@ public class TableroTests {
 			juego.Empezar ("Ana", "Bob");
 			Ficha ficha = juego.gc.fichas_jugando [0];
 			string tirada = juego.Out ("click " + TAPETE, "click " + TAPETE, "wait 6");
-			Assert.Single (tirada.Split ('\n').Where (l => l == "[sound] ST_SFX_DICE_LAUNCH_03B"));
+			Assert.Single (tirada.Split ('\n'), l => l == "[sound] ST_SFX_DICE_LAUNCH_03B");
 			Dado dado = Find<Dado> (DADO);
 			Assert.False (dado.activo);
 			Assert.Equal (dado.WhichIsUp (), ficha.casilla_actual);
@@ -39,7 +39,7 @@ public class TableroTests {
 			}
 			Assert.Equal (new [] { Ficha.State.Subir, Ficha.State.Mover, Ficha.State.Bajar, Ficha.State.Quieta }, estados);
 			Assert.Equal (new [] { 0, 1, 2, 3 }, casillas);
-			Assert.Single (sonidos.Split ('\n').Where (l => l == "[sound] MN_SFX_FICHA_STOP_01"));
+			Assert.Single (sonidos.Split ('\n'), l => l == "[sound] MN_SFX_FICHA_STOP_01");
 			Vector3 casilla = juego.gc.tablero.casillas [3].transform.position;
 			Assert.True (new Vector3 (casilla.x, casilla.y, -0.5f) == ficha.transform.position);
 		}
