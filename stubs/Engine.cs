@@ -190,8 +190,8 @@ namespace UnityEngine {
 	}
 
 	/// <summary>
-	/// The host's loop: scenes registered by build index, loading, frames of 1/30 s, Start, Update,
-	/// Invoke, coroutines and animation events, in that order.
+	/// The host's loop: scenes registered by build index, loading, and frames of 1/30 s that run
+	/// Start, the physics step, Update, then what is due of Invoke, coroutines and animation events.
 	/// </summary>
 	public static class Host {
 		public const float frame_time = 1f / 30f;
