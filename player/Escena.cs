@@ -1,6 +1,6 @@
 // Scene 1, the game scene, built in code in place of the engine's scene file: only the objects that
 // the scripts look up, at the paths they use, with their inspector values and the persistent
-// listeners of the buttons (shared/DESIGN.md). Art is left blank.
+// listeners of the buttons. Art is left blank.
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;

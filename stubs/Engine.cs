@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, which is the host of the scripts and is not rebuilt here: its
-// objects and components, scene loading and the frame loop (shared/DESIGN.md). Nothing is drawn.
+// objects and components, scene loading and the frame loop. Nothing is drawn.
 using System;
 using System.Collections;
 using System.Collections.Generic;
