@@ -127,7 +127,7 @@ public class Casilla : MonoBehaviour {
 				fichas.RemoveAt( i ) ;
 			}
 		}
-		if ( tipo_casilla != Tipo_Casilla.Start && tipo_casilla != Tipo_Casilla.Start ){
+		if ( tipo_casilla != Tipo_Casilla.Start && tipo_casilla != Tipo_Casilla.End ){
 			Recolocar_Fichas( 0 ) ;
 		}
 	}

@@ -143,8 +143,8 @@ public class Ficha : MonoBehaviour
     void Bajar()
     {
         float inter = (Time.time - init_mov_time) / subir_time + 0.5f;
-        // Bajar ends when inter exceeds 5, well past the half where Subir stops.
-        if (inter > 5)
+        // Bajar plays the second half of the curve and ends when inter passes 1.
+        if (inter > 1)
         {
             arriba = false;
             transform.localScale = new Vector3(size, size, transform.localScale.z);

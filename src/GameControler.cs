@@ -416,10 +416,10 @@ public class GameControler : MonoBehaviour {
 	}
 
 	public void Shuffle<T> (List<T> list) {
-		// Swaps every position with a random position from the whole list; an empty list is left
-		// unchanged.
+		// Swaps every position with a random position from itself to the end of the list, so every
+		// order is equally likely; an empty list is left unchanged.
 		for (int i = 0; i < list.Count; i++) {
-			Swap (list, i, Random.Range (0, list.Count));
+			Swap (list, i, Random.Range (i, list.Count));
 		}
 	}
 

@@ -37,7 +37,7 @@ public class Pantalla_Coger_Carta : Pantalla {
         boton_ready.Set_Image(false);
         // Resets the deck to the identity rotation each time the screen opens, so a card turned
         // over on the last visit no longer shows.
-        deck.transform.rotation = new Quaternion(0, 0, 0, 0);
+        deck.transform.rotation = Quaternion.identity;
         text_color.text = TextManager.GetText("Pick_card");
 
         if (gc.categoria_actual == GameControler.Categoria.Topic) {

@@ -11,6 +11,7 @@ public class Pantalla_Countdown : Pantalla {
     public Text text_color, text_info;
     public Font LiberatonBold, Liberation_Cards;
     public Button next_card;
+    TextAnchor alineacion;
 
     public Pantalla_Countdown() {
 
@@ -22,6 +23,7 @@ public class Pantalla_Countdown : Pantalla {
         text_color = transform.Find("Canvas Pantalla/text_color").GetComponent<Text>();
         text_info = transform.Find("Canvas Pantalla/text_info").GetComponent<Text>();
         next_card = transform.Find("Canvas Pantalla/Next_Card").GetComponent<Button>();
+        alineacion = text_info.alignment;
     }
 
     void Start() {
@@ -78,6 +80,7 @@ public class Pantalla_Countdown : Pantalla {
             next_card.gameObject.SetActive(true);
         }
 
+        text_info.alignment = alineacion;
         switch (gc.categoria_actual) {
             case GameControler.Categoria.Topic:
                 text_color.rectTransform.anchoredPosition = new Vector2(text_color.rectTransform.anchoredPosition.x, -510);

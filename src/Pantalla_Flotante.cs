@@ -86,8 +86,8 @@ public class Pantalla_Flotante : MonoBehaviour {
 		}
 		Categorias_txt.color = gc.colors.ficha_2 ;	
 		// The opening animation runs only when no pop-up is flagged open and a choice is pending,
-		// so reopening with an earlier choice is animated.
-		if( !gc.choice_pop && cat_button_clicked != -1 ){
+		// so reopening with an earlier choice is not animated again.
+		if( !gc.choice_pop && cat_button_clicked == -1 ){
 			pop_categorias.GetComponent<Animation>().Play();
 		}		
 		pop_categorias.SetActive( show ) ;

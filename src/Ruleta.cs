@@ -200,6 +200,8 @@ public class Ruleta : MonoBehaviour
         centro_ruleta.z = 0;
         Input_down.z = 0;
         Last_Input.z = 0;
+        Actual_Input = Last_Input;
+        angular_speed = 0;
         swipe_init_time = Time.time;
         swiping = true;
 
@@ -276,14 +278,14 @@ public class Ruleta : MonoBehaviour
 
     public void Recolocar(float recolocar_position)
     {
-        // inter passes 1 after travel_time and Slerp then lands on the target; the stop test needs
-        // an exact angle match.
+        // inter passes 1 after travel_time and Slerp then lands on the target, which ends the snap
+        // whatever angle eulerAngles gives back for it.
         float inter = (Time.time - init_mov_time) / travel_time;
         Quaternion result = Quaternion.Euler(new Vector3(transform.rotation.eulerAngles.x, transform.rotation.eulerAngles.y, recolocar_position));
         transform.rotation = Quaternion.Slerp(transform.rotation, result, inter);
         
 
-        if (Mathf.Approximately(transform.rotation.eulerAngles.z, recolocar_position))
+        if (inter >= 1)
         {
             recolocar = false;
         }

@@ -78,7 +78,7 @@ public class Select_decks : MonoBehaviour
 			Transform field = transform.Find ("Requadro/Deck_Field (" + Field + ")");
 			Deck_num++;
 
-			if ((Deck_num == field.childCount) && (i != number_decks - 1)) {
+			if ((Deck_num == field.childCount * (Field + 1)) && (i != number_decks - 1)) {
 				
 				Debug.Log (i);
 				Field++;

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
@@ -62,6 +63,13 @@ public class AjustesTests {
 		using (Juego juego = new Juego (false)) {
 			Assert.Contains ("Boton Rules/Text: Reglas", juego.Out ("wait 10", "show"));
 		}
+		CultureInfo sistema = CultureInfo.CurrentUICulture;
+		CultureInfo.CurrentUICulture = new CultureInfo ("es-ES");
+		using (Juego juego = new Juego ()) {
+			juego.Run ("wait 0.1");
+			CultureInfo.CurrentUICulture = sistema;
+			Assert.Equal ("ES", juego.gc.current_language);
+		}
 	}
 
 	[Fact]
@@ -84,6 +92,32 @@ public class AjustesTests {
 			juego.Mover (1);
 			juego.Run ("click Coger Carta/Canvas Pantalla/Fondo_Deck");
 			Assert.InRange (juego.gc.carta_actual, 1000, 1005);
+		}
+	}
+
+	[Fact]
+	public void Los_mazos_que_no_caben_en_un_campo_pasan_al_siguiente () {
+		using (Juego juego = new Juego ()) {
+			juego.Partida ();
+			Select_decks select = Find<Select_decks> (POPUPS + "Select_decks");
+			GameObject campo = new GameObject ("Deck_Field (2)");
+			campo.transform.SetParent (select.requadro);
+			for (int i = 8; i < 12; i++) {
+				GameObject deck = new GameObject ("Deck" + i);
+				deck.transform.SetParent (campo.transform);
+				deck.AddComponent<Button> ();
+				deck.AddComponent<LayoutElement> ();
+				Set_Deck set_deck = deck.AddComponent<Set_Deck> ();
+				set_deck.text = deck.AddComponent<Text> ();
+				set_deck.select_decks_script = select;
+				set_deck.gc = juego.gc;
+			}
+			select.array_fields = select.array_fields.Append (campo).ToArray ();
+			juego.gc.numero_decks_topic = 9;
+			string selector = juego.Out ("click " + OPCIONES + "Choose Decks", "show");
+			Assert.Contains ("Deck_Field (1)/Deck7: Theme_7\n", selector);
+			Assert.Contains ("Deck_Field (2)/Deck8: Theme_8\n", selector);
+			Assert.DoesNotContain ("Deck_Field (2)/Deck9", selector);
 		}
 	}
 

@@ -30,15 +30,18 @@ public class TableroTests {
 			List<Ficha.State> estados = new List<Ficha.State> ();
 			List<int> casillas = new List<int> { 0 };
 			string sonidos = juego.Out ();
+			int bajando = 0;
 			juego.gc.Tirar_Dado (3);
 			for (int i = 0; i < 120; i++) {
 				if (estados.LastOrDefault () != ficha.current_state) estados.Add (ficha.current_state);
+				if (ficha.current_state == Ficha.State.Bajar) bajando++;
 				if (casillas.LastOrDefault () != ficha.casilla_actual) casillas.Add (ficha.casilla_actual);
 				Assert.True (ficha.transform.localScale.x >= 1f && ficha.transform.localScale.x <= 1.4f);
 				sonidos += juego.Out ("wait 0.033");
 			}
 			Assert.Equal (new [] { Ficha.State.Subir, Ficha.State.Mover, Ficha.State.Bajar, Ficha.State.Quieta }, estados);
 			Assert.Equal (new [] { 0, 1, 2, 3 }, casillas);
+			Assert.InRange (bajando, 1, 6);
 			Assert.Single (sonidos.Split ('\n'), l => l == "[sound] MN_SFX_FICHA_STOP_01");
 			Vector3 casilla = juego.gc.tablero.casillas [3].transform.position;
 			Assert.True (new Vector3 (casilla.x, casilla.y, -0.5f) == ficha.transform.position);

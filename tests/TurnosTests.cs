@@ -17,6 +17,7 @@ public class TurnosTests {
 		using (Juego juego = new Juego ()) {
 			juego.Empezar ("Ana", "Bob");
 			juego.Mover (1);
+			Assert.Equal (Quaternion.identity, Find<Deck> ("Coger Carta/Deck_Parent/Deck").transform.rotation);
 			GameControler gc = juego.gc;
 			Text pick = Find<Text> ("Coger Carta/Canvas Pantalla/Text_color");
 			Assert.Equal ("Pick a card", pick.text);
