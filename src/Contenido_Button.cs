@@ -52,7 +52,7 @@ public class Contenido_Button : MonoBehaviour {
 		texto.color = Color.white;
 		icono.color = Color.white;
 	}
-	public void Disable_Burron () {
+	public void Disable_Button () {
 		boton.interactable = false ;
 		boton.image.sprite = contorno ;
 		boton.image.color = Color.grey ;

@@ -52,7 +52,7 @@ public class Pantalla_Elegir_Contenido : Pantalla {
         for (int i = 0; i < gc.fichas_jugando[gc.ficha_actual].campos_jugados.Count; i++) {
             // Stored fields are used as indexes into the buttons, so the Contenido values must
             // stay within 0 to 5.
-            botones_contenido[(int)gc.fichas_jugando[gc.ficha_actual].campos_jugados[i]].Disable_Burron();
+            botones_contenido[(int)gc.fichas_jugando[gc.ficha_actual].campos_jugados[i]].Disable_Button();
         }
     }
 
@@ -65,7 +65,7 @@ public class Pantalla_Elegir_Contenido : Pantalla {
 
         // Reset above also turns used fields back on, so they are disabled again here.
         for (int i = 0; i < gc.fichas_jugando[gc.ficha_actual].campos_jugados.Count; i++) {
-            botones_contenido[(int)gc.fichas_jugando[gc.ficha_actual].campos_jugados[i]].Disable_Burron();
+            botones_contenido[(int)gc.fichas_jugando[gc.ficha_actual].campos_jugados[i]].Disable_Button();
         }
         boton_ready.Set_Image(true);
         gc.contenido_actual = (GameControler.Contenido)id_button;
