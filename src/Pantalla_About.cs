@@ -70,8 +70,8 @@ public class Pantalla_About : Pantalla {
     public float Screen_Inches() {
         // Diagonal in pixels divided by dots per inch gives inches, e.g. 1920x1080 at 440 dpi is
         // about 2203 / 440 = 5 inches. Screen.dpi can be 0 when unknown, which gives infinity.
-        float screenWidth = Mathf.Sqrt(Screen.width * Screen.width + Screen.height * Screen.height);
-        return screenWidth / Screen.dpi;
+        float diagonal = Mathf.Sqrt(Screen.width * Screen.width + Screen.height * Screen.height);
+        return diagonal / Screen.dpi;
     }
     public void Open_Url(string url) {
         // Keys "1" to "5" come from the button setup; any other string does nothing.

@@ -72,10 +72,10 @@ public class Pantalla_Puntuar : Pantalla
 
         boton_ready.Set_Image(false);
 
-        foreach (Vote_Button VT in botones_votar)
+        foreach (Vote_Button boton in botones_votar)
         {
 
-            VT.Reset(gc.colors.colores_casillas[(int)gc.categoria_actual]);
+            boton.Reset(gc.colors.colores_casillas[(int)gc.categoria_actual]);
 
 
         }
@@ -93,12 +93,12 @@ public class Pantalla_Puntuar : Pantalla
     {
 
 
-        foreach (Vote_Button VT in botones_votar)
+        foreach (Vote_Button boton in botones_votar)
         {
 
-            if (VT.id != id_button)
+            if (boton.id != id_button)
             {
-                VT.Reset(gc.colors.colores_casillas[(int)gc.categoria_actual]);
+                boton.Reset(gc.colors.colores_casillas[(int)gc.categoria_actual]);
 
 
             }

@@ -98,14 +98,14 @@ public class Pantalla_Resultados_Competitivo : Pantalla {
         // Starting at 0 means a winner is recorded only if its score is above 0.
         maxima_puntuacion = 0;
 
-        foreach (Ficha F in gc.fichas_jugando)
+        foreach (Ficha ficha in gc.fichas_jugando)
         {
 
-            F.Calcular_Puntuacion();
-            if (F.puntuacion_total> maxima_puntuacion)
+            ficha.Calcular_Puntuacion();
+            if (ficha.puntuacion_total> maxima_puntuacion)
             {
 
-                maxima_puntuacion = F.puntuacion_total;
+                maxima_puntuacion = ficha.puntuacion_total;
 
             }
 
@@ -120,10 +120,10 @@ public class Pantalla_Resultados_Competitivo : Pantalla {
         );
 
 
-        foreach (Player_Results C in resultados)
+        foreach (Player_Results resultado in resultados)
         {
 
-            C.gameObject.SetActive(false);
+            resultado.gameObject.SetActive(false);
 
 
         }

@@ -91,14 +91,14 @@ public class Select_decks : MonoBehaviour
 
 	public void DisableField () {
 
-		Transform Field_var = transform.Find ("Requadro/Deck_Field (" + Field + ")");
-		Debug.Log (Field_var.childCount * (Field + 1));
+		Transform field = transform.Find ("Requadro/Deck_Field (" + Field + ")");
+		Debug.Log (field.childCount * (Field + 1));
 		// Assumes every field has the same child count. Example: 4 per field and 6 decks blanks
 		// Deck6 and Deck7 in Field 1. Blank labels make Set_Deck ignore clicks. With 0 decks all
 		// of Field 0 is blanked.
-		if (Deck_num != (Field_var.childCount * (Field + 1))) {
-			for (int i = Deck_num; i < (Field_var.childCount * (Field + 1)); i++) {
-				Field_var.transform.Find ("Deck" + i).GetComponent<Text>().text = string.Empty;
+		if (Deck_num != (field.childCount * (Field + 1))) {
+			for (int i = Deck_num; i < (field.childCount * (Field + 1)); i++) {
+				field.transform.Find ("Deck" + i).GetComponent<Text>().text = string.Empty;
 			}
 			Field++;
 		} else {
@@ -108,8 +108,8 @@ public class Select_decks : MonoBehaviour
 		// Field now points past the last used field, and every field from there on is hidden.
 		if (Field != requadro.childCount - 1) {
 			for (int i = Field; i < requadro.childCount - 1; i++) {
-				Transform Field_var2 = transform.Find ("Requadro/Deck_Field (" + i + ")");
-				Field_var2.gameObject.SetActive (false);
+				Transform unused_field = transform.Find ("Requadro/Deck_Field (" + i + ")");
+				unused_field.gameObject.SetActive (false);
 			}
 		}
 	}

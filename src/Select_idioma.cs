@@ -55,12 +55,12 @@ public class Select_idioma : MonoBehaviour
 	}
 
 	public void DisableField () {
-		Transform Field_var = transform.Find ("Requadro_language/Language_Field (" + Field + ")");
+		Transform field = transform.Find ("Requadro_language/Language_Field (" + Field + ")");
 		// Example: 3 per field and 5 languages fills Field 1 with Language0 and Language1, then
 		// blanks Language2. Fields from 2 on are hidden.
-		if (Lang != Field_var.childCount) {
-			for (int i = Lang; i < Field_var.childCount; i++) {
-				Field_var.transform.Find ("Language" + i).GetComponent<Text>().text = string.Empty;
+		if (Lang != field.childCount) {
+			for (int i = Lang; i < field.childCount; i++) {
+				field.transform.Find ("Language" + i).GetComponent<Text>().text = string.Empty;
 			}
 			Field++;
 		} else {
@@ -68,8 +68,8 @@ public class Select_idioma : MonoBehaviour
 		}
 		if (Field < requadro.childCount - 1) {
 			for (int i = Field; i < requadro.childCount - 1; i++) {
-				Transform Field_var2 = transform.Find ("Requadro_language/Language_Field (" + i + ")");
-				Field_var2.gameObject.SetActive (false);
+				Transform unused_field = transform.Find ("Requadro_language/Language_Field (" + i + ")");
+				unused_field.gameObject.SetActive (false);
 			}
 		}
 	}

@@ -46,12 +46,12 @@ public class Texto_Traducible : MonoBehaviour {
 	/// Translation must come first, because the colour and size edits work on the rich-text tags in
 	/// the translated strings.
 	/// </summary>
-	public void Traducir(bool screen_size) {
+	public void Traducir(bool small_screen) {
 		for (int i = 0; i < textos.Count; i++) {
 			textos [i].text = TextManager.GetText (textos_msg_id [i]);
 		}
 		Set_Color ();
-		if (screen_size) { Large_Size (); }
+		if (small_screen) { Large_Size (); }
 	}
 
 	public void Large_Size(){
