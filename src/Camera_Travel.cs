@@ -190,7 +190,7 @@ public class Camera_Travel : MonoBehaviour
 		pantalla_destino.gameObject.SetActive( false ) ;
 		
 		gc.canvas_main_camera.gameObject.SetActive( true ) ;
-		pantalla_destino.canvas.transform.localPosition = new Vector3( 0 , 0 , 0 ) ;
+		pantalla_destino.canvas.transform.localPosition = Vector3.zero ;
 
 		Mover_Hacia( pantalla_destino.transform.position );
 		

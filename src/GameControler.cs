@@ -412,7 +412,7 @@ public class GameControler : MonoBehaviour {
 		direcciones_categoria [Categoria.Challenge] = Vector3.down;
 		direcciones_categoria [Categoria.Question] = Vector3.left;
 		direcciones_categoria [Categoria.Reflection] = Vector3.up;
-		direcciones_categoria [Categoria.Otros] = new Vector3 (0f, 0f, 0f);
+		direcciones_categoria [Categoria.Otros] = Vector3.zero;
 	}
 
 	public void Shuffle<T> (List<T> list) {
@@ -466,7 +466,7 @@ public class GameControler : MonoBehaviour {
 	public void Resize_Sprite_To_Screen (SpriteRenderer sr) {
 		if (sr == null) return;
 
-		transform.localScale = new Vector3(1, 1, 1);
+		transform.localScale = Vector3.one;
 
 		//line of code to assign the actual lenth and with of the sprite
 		var width = sr.sprite.bounds.size.x;

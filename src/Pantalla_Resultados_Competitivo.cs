@@ -83,11 +83,11 @@ public class Pantalla_Resultados_Competitivo : Pantalla {
 
         winner_is.enabled = true;
         winner_is.text = TextManager.GetText("Winner");
-        winner_is.color = new Color(1, 1, 1, 1);
+        winner_is.color = Color.white;
         winner_is.CrossFadeAlpha(1, 0, true);
 
         panel.enabled = true;
-        panel.color = new Color(0f, 0f, 0f, 1);
+        panel.color = Color.black;
         panel.CrossFadeAlpha(1, 0, true);
 
         boton_ready.Set_Image(true);
