@@ -108,7 +108,7 @@ public class Casilla : MonoBehaviour {
 	/// </summary>
 	private void Recolocar_Fichas( int nueva )
 	{
-		for( int i = 0 ; i < ( (int ) fichas.Count - nueva) ; i++ )
+		for( int i = 0 ; i < fichas.Count - nueva ; i++ )
 		{
 			fichas[ i ].Init_Recolocar( i ) ;
 		}

@@ -71,7 +71,7 @@ public class Countdown : MonoBehaviour {
         seconds = (int)(remaining_time % 60.0f);
         tiempo_transcurrido = (int)total_time - (int)remaining_time ;
         
-        if (Mathf.RoundToInt(seconds) < 10)
+        if (seconds < 10)
         {
             Timer_txt.text = minutes.ToString() + ":0" + seconds.ToString();
         }

@@ -62,7 +62,7 @@ public class GameControler : MonoBehaviour {
 	void Awake(){
 		competitive_game = false;
 		spech_2_mins = false;
-		screen_aspect = (float)Screen.width / (float)Screen.height;
+		screen_aspect = (float)Screen.width / Screen.height;
 		// Wider than about 16:9 uses the 16:9 board, anything narrower the 4:3 board.
 		size = screen_aspect > 1.7f;
 		print ("Size " + Screen.width + " " + Screen.height + " " + screen_aspect + " " + size);

@@ -15,7 +15,6 @@ public class Pantalla_About : Pantalla {
     RectTransform scroll_view;
     Transform content;
     public float screen_size;
-    static Dictionary<string, int> p;
 
     // Use this for initialization
     void Awake() {

@@ -43,15 +43,12 @@ public class Pantalla_Config_Juego : Pantalla {
         base.Start();
         toggle_competitive.onValueChanged.AddListener(delegate {
             Play_Sound();
-            return;
         });
         toggle_1_mins.onValueChanged.AddListener(delegate {
             Play_Sound();
-            return;
         });
         toggle_2_mins.onValueChanged.AddListener(delegate {
             Play_Sound();
-            return;
         });
         for (int i = 0; i < 8; i++) {
             players_config[i] = transform.Find("Canvas Pantalla/Players/Player (" + i + ")").GetComponent<Config_UI_Player>();

@@ -55,10 +55,10 @@ public class Pantalla_Countdown : Pantalla {
         countdown.Boton_countdown.enabled = true;
 
         if (gc.spech_2_mins) {
-            countdown.Timer_txt.text = "2" + ":" + "00";
+            countdown.Timer_txt.text = "2:00";
             countdown.total_time = 120;
         } else {
-            countdown.Timer_txt.text = "1" + ":" + "00";
+            countdown.Timer_txt.text = "1:00";
             countdown.total_time = 60;
         }
 

@@ -160,9 +160,7 @@ public class Pantalla_Instrucciones  : Pantalla {
 
 		float diagonal = Mathf.Sqrt ((Screen.width * Screen.width) + (Screen.height * Screen.height));
 
-		float pulgadas = diagonal / Screen.dpi;
-
-		return pulgadas;
+		return diagonal / Screen.dpi;
 
 	}
 
