@@ -14,10 +14,6 @@ public class Pantalla_Coger_Carta : Pantalla {
     public Text text_color;
     public Animator flecha_anim;
 
-    public Pantalla_Coger_Carta() {
-
-    }
-
     void Awake() {
         base.Awake();
     }

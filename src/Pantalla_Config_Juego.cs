@@ -14,10 +14,6 @@ public class Pantalla_Config_Juego : Pantalla {
 
     int num_jugadores;
 
-    public Pantalla_Config_Juego() {
-
-    }
-
     // Use this for initialization
     void Awake() {
         base.Awake();

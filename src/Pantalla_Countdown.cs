@@ -13,10 +13,6 @@ public class Pantalla_Countdown : Pantalla {
     public Button next_card;
     TextAnchor alineacion;
 
-    public Pantalla_Countdown() {
-
-    }
-
     void Awake() {
         base.Awake();
         countdown = transform.Find("Canvas Pantalla/Timer_Fondo/Timer").GetComponent<Countdown>();

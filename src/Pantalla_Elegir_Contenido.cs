@@ -10,10 +10,6 @@ public class Pantalla_Elegir_Contenido : Pantalla {
     public Text text_color;
     public Text text_info;
 
-    public Pantalla_Elegir_Contenido() {
-
-    }
-
     void Awake() {
         base.Awake();
         botones_contenido = new Contenido_Button[6];

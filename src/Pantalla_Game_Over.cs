@@ -2,10 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class Pantalla_Game_Over : Pantalla {
-    public Pantalla_Game_Over() {
-
-    }
-
     // Use this for initialization
     void Start() {
         base.Start();
