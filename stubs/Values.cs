@@ -208,7 +208,6 @@ namespace UnityEngine {
 		public static float Clamp (float value, float min, float max) => value < min ? min : value > max ? max : value;
 		public static float Clamp01 (float value) => Clamp (value, 0, 1);
 		public static float Lerp (float a, float b, float t) => a + (b - a) * Clamp01 (t);
-		public static int RoundToInt (float f) => (int)Math.Round (f, MidpointRounding.ToEven);
 
 		public static bool Approximately (float a, float b) {
 			return Math.Abs (b - a) < Math.Max (1e-6f * Math.Max (Math.Abs (a), Math.Abs (b)), float.Epsilon * 8);
